@@ -359,7 +359,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	//detect the selected journey train type
-	public void DetectSelectedJourney () {
+	public static void DetectSelectedJourney () {
 		// Values outside 1 to 8 keep the previous REVERSE_JOURNEY value.
 		switch (PlayerPrefs.GetInt ("SELECTED_JOURNEY")) {
 		case 1://collbkata howrah

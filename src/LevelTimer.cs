@@ -63,10 +63,12 @@ public class LevelTimer : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The clock counts up from zero; the assigned level time is stored but not used here.
+	/// The clock counts up from zero; _tempTime counts up from the assigned level time, so the
+	/// complete panel reads the time played as their difference.
 	/// </summary>
 	void LateUpdate () {
 		_Notime += Time.deltaTime;
+		_tempTime += Time.deltaTime;
 		// Shown as minutes and seconds, two digits each, so 125 seconds gives "02 : 05".
 		string minutes = Mathf.Floor(_Notime / 60).ToString("00");
 		string seconds = Mathf.Floor(_Notime % 60).ToString("00");
