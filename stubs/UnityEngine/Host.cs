@@ -33,20 +33,23 @@ namespace UnityEngine
 
         internal record Pending(MonoBehaviour owner, string method, float at);
 
-        /// <summary>Starts over on fresh PlayerPrefs (kept in the given file) with the given scene.</summary>
-        public static void Reset(string prefsFile, string scene)
+        /// <summary>Starts over with the given scene, on the PlayerPrefs kept in the given file (fresh ones when asked).</summary>
+        public static void Start(string scene, string prefsFile = null, bool freshPrefs = false)
         {
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             foreach (var g in objects.ToList()) Destroy(g);
             invokes.Clear(); coroutines.Clear(); touching.Clear(); keys.Clear(); pressed.Clear();
             Time.time = Time.unscaledTime = fixedTime = 0; Time.timeScale = 1;
             AudioListener.pause = false; AudioListener.volume = 1;
-            PlayerPrefs.Open(prefsFile, fresh: true);
+            PlayerPrefs.Open(prefsFile, freshPrefs);
             Social.reported.Clear();
             Advertisements.Advertisement.result = Advertisements.ShowResult.Finished;
             quit = false;
             Load(SceneIndex(scene));
         }
+
+        /// <summary>The components of a type on active objects, in the scene's order.</summary>
+        public static IEnumerable<T> All<T>() => objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToList();
 
         public static int SceneIndex(string name) => scenes.FindIndex(s => s.name == name);
 
