@@ -43,6 +43,7 @@ namespace UnityEngine
             AudioListener.pause = false; AudioListener.volume = 1;
             PlayerPrefs.Open(prefsFile, freshPrefs);
             Social.reported.Clear();
+            Social.localUser.authenticated = false;
             Advertisements.Advertisement.result = Advertisements.ShowResult.Finished;
             quit = false;
             Load(SceneIndex(scene));
