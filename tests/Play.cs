@@ -46,19 +46,25 @@ namespace Game.Tests
         public static string Text(string name) => Get<Text>(name).text;
         public static bool Active(string name) => GameObject.Find(name) != null;
 
+        /// <summary>Waits until the condition holds, at most the given seconds.</summary>
+        public static void Until(Func<bool> condition, float seconds = 60)
+        {
+            for (float t = 0; t < seconds && !condition(); t += 0.1f) Do("wait 0.1");
+        }
+
         /// <summary>Throttle up and wait until the engine passes z (either way along the line).</summary>
         public static void DriveTo(float z, float throttle = 25)
         {
             float from = Z;
             Do("slide Throttle " + throttle);
-            for (int i = 0; i < 3000 && (Z - z) * (from - z) > 0; i++) Do("wait 0.02");
+            Until(() => (Z - z) * (from - z) <= 0, 300);
         }
 
         /// <summary>Holds the brake until the train stands still.</summary>
         public static void Stop()
         {
             Do("click Speed Controller PowerBreakbuttonDown");
-            for (int i = 0; i < 2000 && Speed > 0; i++) Do("wait 0.02");
+            Until(() => Speed == 0);
             Do("click Speed Controller PowerBreakbuttonUp");
         }
     }
