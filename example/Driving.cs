@@ -19,7 +19,7 @@ namespace Example
     {
         const float Y = 50.9f;
         static readonly float[] Start = { 0, 0, 7426.8f, 16001.6f, 0, 16001.6f, 15960.9f, 7421.1f };
-        public static readonly float[] Destination = { 1900, 2600, 8200, 15200, 3200, 15000, 15300, 8300 };
+        static readonly float[] Destination = { 1900, 2600, 8200, 15200, 3200, 15000, 15300, 8300 };
         static readonly bool[] Reversed = { false, false, false, true, false, true, true, false };
 
         public static void Build()

@@ -29,6 +29,7 @@ namespace Example
                 return;
             }
             Host.Start(scene);
+            Host.Frame();
             string line;
             while (!Host.quit && (line = Console.ReadLine()) != null)
                 Execute(line, Console.Out);
