@@ -57,6 +57,11 @@ namespace Example
             return s;
         }
 
+        /// <summary>The music and sound tabs of a settings panel: radio buttons, sliders and symbols.</summary>
+        public static (Image, Image, GameObject, GameObject, GameObject, GameObject) SoundSettings(Transform parent, Sprite on, System.Action music, System.Action sound) =>
+            (Picture("MusicButton", parent), Picture("SoundButton", parent), Bar("MusicSlider", parent, 1, music).gameObject, Bar("SoundSlider", parent, 1, sound).gameObject,
+             Picture("MusicSymbol", parent, on).gameObject, Picture("SoundSymbol", parent, on).gameObject);
+
         public static GameObject[] Many(string name, int count, Transform parent, bool active = true) =>
             Enumerable.Range(1, count).Select(i => Obj(name + " " + i, parent, active)).ToArray();
 

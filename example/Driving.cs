@@ -42,12 +42,8 @@ namespace Example
             Transform hud = p[0].transform, pause = p[1].transform, complete = p[4].transform;
             game._speedSlider = speed._mySpeedSlider = Bar("Throttle", hud, 55, speed.OnValueChanged);
             (game._radioButtonSelect, game._radioButtonDeselect, game.soundSymboleOff, game.SoundSymboleON) = (Art("radio_on"), Art("radio_off"), Art("sound_off"), Art("sound_on"));
-            game._musicRadionButton = Picture("MusicButton", pause);
-            game._soundRadioButton = Picture("SoundButton", pause);
-            game._musicSlider = Bar("MusicSlider", pause, 1, game.OnValueChangedOfMusicSlider).gameObject;
-            game._soundSlider = Bar("SoundSlider", pause, 1, game.OnValueChangedOfSoundSlider).gameObject;
-            game._musicSymbole = Picture("MusicSymbol", pause, game.SoundSymboleON).gameObject;
-            game._soundSymbole = Picture("SoundSymbol", pause, game.SoundSymboleON).gameObject;
+            (game._musicRadionButton, game._soundRadioButton, game._musicSlider, game._soundSlider, game._musicSymbole, game._soundSymbole) =
+                SoundSettings(pause, game.SoundSymboleON, game.OnValueChangedOfMusicSlider, game.OnValueChangedOfSoundSlider);
             game._loadingScreen = Obj("LoadingScreen", canvas, false);
             Transform loading = game._loadingScreen.transform;
             game._fillImage = Picture("LoadingFill", loading);

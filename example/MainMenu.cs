@@ -19,12 +19,8 @@ namespace Example
             // settings
             Transform settings = ui.settingPanel.transform;
             (ui._radioButtonSelect, ui._radioButtonDeselect, ui.soundSymboleOff, ui.SoundSymboleON) = (Art("radio_on"), Art("radio_off"), Art("sound_off"), Art("sound_on"));
-            ui._musicRadionButton = Picture("MusicButton", settings);
-            ui._soundRadioButton = Picture("SoundButton", settings);
-            ui._musicSlider = Bar("MusicSlider", settings, 1, ui.OnValueChangedOfMusicSlider).gameObject;
-            ui._soundSlider = Bar("SoundSlider", settings, 1, ui.OnValueChangedOfSoundSlider).gameObject;
-            ui._musicSymbole = Picture("MusicSymbol", settings, ui.SoundSymboleON).gameObject;
-            ui._soundSymbole = Picture("SoundSymbol", settings, ui.SoundSymboleON).gameObject;
+            (ui._musicRadionButton, ui._soundRadioButton, ui._musicSlider, ui._soundSlider, ui._musicSymbole, ui._soundSymbole) =
+                SoundSettings(settings, ui.SoundSymboleON, ui.OnValueChangedOfMusicSlider, ui.OnValueChangedOfSoundSlider);
 
             // XP and profile
             Transform menu = ui.menuPanel.transform, garage = ui.carearPanel.transform;
