@@ -53,7 +53,9 @@ namespace Example
                         .Select(b => (b, m: b.GetType().GetMethod(method, numbered ? new[] { typeof(int) } : Type.EmptyTypes))).FirstOrDefault(c => c.m != null);
                     if (target == null) output.WriteLine("no active object " + name);
                     else if (call?.m == null) output.WriteLine(name + " has no method " + method);
-                    else call.Value.m.Invoke(call.Value.b, numbered ? new object[] { number } : null);
+                    else
+                        try { call.Value.m.Invoke(call.Value.b, numbered ? new object[] { number } : null); }
+                        catch (System.Reflection.TargetInvocationException e) { output.WriteLine(method + " failed: " + e.InnerException.Message); }
                     break;
                 case "slide":
                     var slider = GameObject.Find(name)?.GetComponent<Slider>();
