@@ -119,26 +119,25 @@ namespace UnityEngine
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
         static string path;
 
-        internal static void Open(string file, bool fresh)
+        internal static void Open(string file)
         {
             path = file ?? Environment.GetEnvironmentVariable("PLAYER_PREFS") ?? "PlayerPrefs.txt";
             values.Clear();
-            if (fresh) File.Delete(path);
-            else if (File.Exists(path))
+            if (File.Exists(path))
                 foreach (var parts in File.ReadAllLines(path).Select(l => l.Split('\t')).Where(p => p.Length == 3))
                     values[parts[0]] = parts[1] == "int" ? int.Parse(parts[2]) : parts[1] == "float" ? float.Parse(parts[2], CultureInfo.InvariantCulture) : parts[2];
         }
 
         static void Set(string key, object value)
         {
-            if (path == null) Open(null, false);
+            if (path == null) Open(null);
             values[key] = value;
             File.WriteAllLines(path, values.Select(v => $"{v.Key}\t{(v.Value is int ? "int" : v.Value is float ? "float" : "string")}\t{Convert.ToString(v.Value, CultureInfo.InvariantCulture)}"));
         }
 
         static T Get<T>(string key, T defaultValue)
         {
-            if (path == null) Open(null, false);
+            if (path == null) Open(null);
             return values.TryGetValue(key, out var v) && v is T t ? t : defaultValue;
         }
 

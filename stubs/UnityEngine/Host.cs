@@ -33,15 +33,15 @@ namespace UnityEngine
 
         internal record Pending(MonoBehaviour owner, string method, float at);
 
-        /// <summary>Starts over with the given scene, on the PlayerPrefs kept in the given file (fresh ones when asked).</summary>
-        public static void Start(string scene, string prefsFile = null, bool freshPrefs = false)
+        /// <summary>Starts over with the given scene, on the PlayerPrefs kept in the given file.</summary>
+        public static void Start(string scene, string prefsFile = null)
         {
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             foreach (var g in objects.ToList()) Destroy(g);
             invokes.Clear(); coroutines.Clear(); touching.Clear(); keys.Clear(); pressed.Clear();
             Time.time = Time.unscaledTime = fixedTime = 0; Time.timeScale = 1;
             AudioListener.pause = false; AudioListener.volume = 1;
-            PlayerPrefs.Open(prefsFile, freshPrefs);
+            PlayerPrefs.Open(prefsFile);
             Social.reported.Clear();
             Social.localUser.authenticated = false;
             Advertisements.Advertisement.result = Advertisements.ShowResult.Finished;
