@@ -155,7 +155,7 @@ namespace UnityEngine
                 methods[key] = m = b.GetType().GetMethod(name, Any);
             if (m == null) return;
             try { m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { argument }); }
-            catch (TargetInvocationException e) { Debug.Log(e.InnerException); Console.Error.WriteLine(e.InnerException); }
+            catch (TargetInvocationException e) { Debug.Log(e.InnerException); }
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
