@@ -20,7 +20,7 @@ namespace Game.Tests
             Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("PLAYER_LOG", Path.Combine(folder, "Player.log"));
             string file = Path.Combine(folder, "PlayerPrefs.txt");
-            File.WriteAllLines(file, prefs.Select(p => $"{p.key}\t{(p.value is int ? "int" : p.value is float ? "float" : "string")}\t{p.value}"));
+            File.WriteAllLines(file, prefs.Select(p => $"{p.key}\t{(p.value is int ? "int" : p.value is float ? "float" : "string")}\t{System.Convert.ToString(p.value, System.Globalization.CultureInfo.InvariantCulture)}"));
             Program.Register();
             Host.Start(scene, file);
         }
