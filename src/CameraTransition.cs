@@ -89,7 +89,8 @@ public class CameraTransition : MonoBehaviour {
         Refresh();
         
         // In fixed mode (0) the camera stays in place and only turns toward the train. Once the
-        // engine target is more than _bridgeDis away (200 by default), the next view is applied.
+        // engine target is more than _bridgeDis away (200 by default), the view from before the
+        // bridge is applied again; from the trackside view at the start that is step 1.
         if (_stopCamFollow == 0)
         {
             _dis = Vector3.Distance(_ActiveTrainTargetList[0].position, transform.position);
@@ -97,7 +98,7 @@ public class CameraTransition : MonoBehaviour {
             {
                 print("_dis==" + _dis);
                
-                NewPositionOffsetChange();
+                SetPreviousCameraPositionExitBridge();
                 _dis = 0;
                
             }

@@ -314,20 +314,23 @@ namespace Game.Tests
         {
             Journey(2);
             var main = Get<Camera>("Main Camera");
-            Assert.Equal(1, PlayerPrefs.GetInt("SELECTED_CAMERA"));
+            int Step() => PlayerPrefs.GetInt("SELECTED_CAMERA");
+            Assert.Equal(1, Step());
             DriveTo(260);
-            Assert.Equal(2, PlayerPrefs.GetInt("SELECTED_CAMERA"));
+            Assert.Equal(2, Step());
             Do("click Main Camera NewPositionOffsetChange", "click Main Camera NewPositionOffsetChange", "wait 0.2");
+            Assert.True(Active("Driver Controller") && !main.enabled);
+            DriveTo(760);
+            Assert.True(main.enabled && !Active("Driver Controller"));
+            DriveTo(1000);
+            Do("wait 0.2");
+            Assert.Equal(4, Step());
             Assert.True(Active("Driver Controller") && !main.enabled);
             Do("click Main Camera NewPositionOffsetChange", "click Main Camera NewPositionOffsetChange", "click Main Camera NewPositionOffsetChange", "click Main Camera NewPositionOffsetChange");
             Assert.True(Get<Camera>("Top Camera").enabled && !main.enabled && !Active("Driver Controller"));
             Do("click Camera Active DemoClickCamera");
             Assert.True(Active("Orbit Controller") && !Get<Camera>("Top Camera").enabled);
-            Assert.Equal(0, PlayerPrefs.GetInt("SELECTED_CAMERA"));
-            DriveTo(760);
-            Assert.True(main.enabled && !Active("Orbit Controller"));
-            Do("click Main Camera SetPreviousCameraPositionExitBridge");
-            Assert.True(Active("Orbit Controller"));
+            Assert.Equal(0, Step());
             Do("slide LerpRateSlider 0.5");
             Assert.Equal("0.5", Text("LerpRate"));
         }
