@@ -221,7 +221,7 @@ public class GameController : MonoBehaviour {
 		////Time
 		float _tempTime = _leveltimer._tempTime - _leveltimer._assignLevelTime;
 		// Shown as minutes.seconds, not decimal minutes, e.g. 125 s gives "2.05 min".
-		_usedTime.text = string.Empty + (Mathf.Floor(_tempTime/60)).ToString ("0") +"."+ (_tempTime%60).ToString ("00")+" min";
+		_usedTime.text = string.Empty + (Mathf.Floor(_tempTime/60)).ToString ("0") +"."+ Mathf.Floor(_tempTime%60).ToString ("00")+" min";
 
 		//xp
 		if (PlayerPrefs.GetInt ("SELECTED_JOURNEY") == PlayerPrefs.GetInt ("COMPLETED_JOURNEY") && PlayerPrefs.GetInt("QUICK_PLAY") == 0){

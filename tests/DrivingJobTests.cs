@@ -188,14 +188,15 @@ namespace Game.Tests
         public void Job22_LevelComplete()
         {
             Journey(2, 0, ("COMPLETED_JOURNEY", 1), ("TOTAL_EARNED_XP", 50));
-            Do("wait 5");
+            Do("wait 5.6");
             DriveTo(2530);
             Stop();
             Assert.False(Active("CompletePanel"));
             Do("wait 3.1");
             Assert.True(Active("CompletePanel"));
             Assert.Equal($" {Z / 15:0} km", Text("Distance"));
-            Assert.Matches(@"^2\.[0-5]\d min$", Text("UsedTime"));
+            // 121.77 s of play: the seconds are floored, not rounded up to 02
+            Assert.Equal("2.01 min", Text("UsedTime"));
             Assert.Equal("100", Text("EarnedXP"));
             Assert.Equal("3000", Text("Reward"));
             Assert.Equal(150, PlayerPrefs.GetInt("TOTAL_EARNED_XP"));
