@@ -530,10 +530,8 @@ public class MenuUIManager : MonoBehaviour
 						// picture instead of opening the board, so a second tap is needed to see
 						// the achievements.
 						Social.localUser.Authenticate ((bool success) => {
-								// profileName is private and never assigned in this class, hence
-								// the null check.
-								if (profileName != null)
-										profileName.text = Social.localUser.userName;
+								menuprofileName.text = Social.localUser.userName;
+								garageProfileName.text = Social.localUser.userName;
 								PlayerPrefs.SetString ("PROFILE_NAME", Social.localUser.userName);
 								_userName = PlayerPrefs.GetString ("PROFILE_NAME");
 								StartCoroutine (downloadImg ());

@@ -128,6 +128,7 @@ namespace Game.Tests
             {
                 Do("click MenuUIManager MenuAchievementButton");
                 Assert.Equal("Asha", PlayerPrefs.GetString("PROFILE_NAME"));
+                Assert.Equal(("Asha", "Asha"), (Text("ProfileName"), Get<MenuUIManager>("MenuUIManager").garageProfileName.text));
                 Assert.Equal("", output.ToString());
                 Do("click MenuUIManager MenuAchievementButton");
                 Assert.StartsWith("achievements:", output.ToString());
