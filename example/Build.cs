@@ -49,17 +49,18 @@ namespace Example
             return i;
         }
 
-        public static Slider Bar(string name, Transform parent, float max, System.Action changed)
+        public static Slider Bar(string name, Transform parent, float max, System.Action changed, float start = 0)
         {
             var s = Obj(name, parent).Add<Slider>();
             s.maxValue = max;
+            s.value = start;
             s.onValueChanged.AddListener(v => changed());
             return s;
         }
 
         /// <summary>The music and sound tabs of a settings panel: radio buttons, sliders and symbols.</summary>
         public static (Image, Image, GameObject, GameObject, GameObject, GameObject) SoundSettings(Transform parent, Sprite on, System.Action music, System.Action sound) =>
-            (Picture("MusicButton", parent), Picture("SoundButton", parent), Bar("MusicSlider", parent, 1, music).gameObject, Bar("SoundSlider", parent, 1, sound).gameObject,
+            (Picture("MusicButton", parent), Picture("SoundButton", parent), Bar("MusicSlider", parent, 1, music, 1).gameObject, Bar("SoundSlider", parent, 1, sound, 1).gameObject,
              Picture("MusicSymbol", parent, on).gameObject, Picture("SoundSymbol", parent, on).gameObject);
 
         public static GameObject[] Many(string name, int count, Transform parent, bool active = true) =>

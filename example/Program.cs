@@ -97,6 +97,8 @@ namespace Example
             }
             var cameras = Host.All<Camera>().Where(c => c.isActiveAndEnabled).Select(c => c.name);
             output.WriteLine("cameras: " + string.Join(", ", cameras));
+            var sounds = Host.All<AudioSource>().Where(a => a.isPlaying).Select(a => $"{a.clip?.name} {a.volume:0.##}");
+            output.WriteLine($"sounds (listener {AudioListener.volume:0.##}{(AudioListener.pause ? ", paused" : "")}): " + string.Join(", ", sounds));
         }
     }
 }
