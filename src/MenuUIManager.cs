@@ -451,9 +451,12 @@ public class MenuUIManager : MonoBehaviour
 		{
 				#region AndrioidAchievement
 				GooglePlayGames.PlayGamesPlatform.Activate ();
-				// The callback runs after sign-in finishes, and it writes the user name whatever
-				// the value of success.
+				// The callback runs after sign-in finishes, and it writes the user name only when
+				// sign-in succeeded, so a failed sign-in keeps the name stored before.
 				Social.localUser.Authenticate ((bool success) => {
+						if (!success) {
+								return;
+						}
 						menuprofileName.text = Social.localUser.userName;
 						garageProfileName.text = Social.localUser.userName;
 						PlayerPrefs.SetString ("PROFILE_NAME", menuprofileName.text.ToString ());
@@ -530,6 +533,9 @@ public class MenuUIManager : MonoBehaviour
 						// picture instead of opening the board, so a second tap is needed to see
 						// the achievements.
 						Social.localUser.Authenticate ((bool success) => {
+								if (!success) {
+										return;
+								}
 								menuprofileName.text = Social.localUser.userName;
 								garageProfileName.text = Social.localUser.userName;
 								PlayerPrefs.SetString ("PROFILE_NAME", Social.localUser.userName);

@@ -118,6 +118,9 @@ namespace Game.Tests
         [Fact]
         public void Job07_MenuAchievements()
         {
+            Menu(("PROFILE_NAME", "Asha"));
+            Do("click MenuUIManager MenuAchievementButton");
+            Assert.Equal(("Asha", "Asha"), (Text("ProfileName"), PlayerPrefs.GetString("PROFILE_NAME")));
             Menu();
             Assert.Equal("Welcome Guest", Text("ProfileName"));
             Environment.SetEnvironmentVariable("SOCIAL_USER", "Asha");
