@@ -152,6 +152,7 @@ namespace Example
             Box("Red Signal Point", lights, 0, 250).Add<RedSignalPoint>();
             Box("Signal Green", lights, 4, 400, 14).Add<SignalGreen>();
             var limits = Obj("Speed Limits", null, false).transform;
+            Box("80", limits, 0, 450).Add<SpeedLimitDefined>();
             Box("60", limits, 0, 500).Add<SpeedLimitDefined>();
             Box("80", limits, 0, 1150).Add<SpeedLimitDefined>();
             var blocker = Obj("Track Blocker", null, false).transform;

@@ -39,9 +39,9 @@ public class SpeedLimitDefined : MonoBehaviour
     /// <param name="coll">type collider and called when collision box  enters</param>
     private void OnTriggerEnter(Collider coll)
     {
-        // Comparing the two limits ignores a sign whose limit was already applied, and the
-        // collider is turned off so it fires only once.
-        if (coll.gameObject.tag == "player_engine" && _previousSpeedLimit != _currentSpeedLimit)
+        // Comparing the sign's limit with the current one ignores a sign whose limit is already
+        // in force, and the collider is turned off so it fires only once.
+        if (coll.gameObject.tag == "player_engine" && int.Parse(gameObject.name.ToString()) != _currentSpeedLimit)
         {
             GetComponent<Collider>().enabled = false;
             _previousSpeedLimit = _currentSpeedLimit;
