@@ -130,7 +130,7 @@ namespace Example
             }
 
             // the AI trains: one held until the player passes, one that runs ahead on its own line
-            var aiLine = Lay("AI Line", null, 8, -300, 1300, null);
+            var aiLine = Lay("AI Line", null, 8, -1500, 2500, null);
             aiLine.acceleration.direction = Track.SpeedAndForce.ActDirection.Backward;
             var aiTrain = AITrain("AI Train", "ai_train", aiLine, 700, true);
             aiTrain.Add<InActiveScriptOnAI>();

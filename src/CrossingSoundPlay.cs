@@ -33,7 +33,15 @@ public class CrossingSoundPlay : MonoBehaviour
         _playerVec = _playerTrainEngine.transform.position;
         Distance(_aiVec, _playerVec);
 
-        // Stage 1 starts within 445 units and stops for good once stage 2 sets i1.
+        // Beyond stage 1's range an approach is over, so the latches are cleared for the next one.
+        if (_dist >= 445.0f)
+        {
+            i1 = 0;
+            i2 = 0;
+            i3 = 0;
+        }
+
+        // Stage 1 starts within 445 units and stops for this approach once stage 2 sets i1.
         if (_dist < 445.0f && _sound1_1.isPlaying == false && i1 == 0)
         {
             _sound1_1.Play();
@@ -91,6 +99,7 @@ public class CrossingSoundPlay : MonoBehaviour
     public void PlayKhadKhadSound1_4()
     {
         i3 = 1;
+        _sound1_4.volume = 1.0f;
         _sound1_4.Play();
     }
 }

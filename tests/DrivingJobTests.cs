@@ -153,6 +153,13 @@ namespace Game.Tests
             Until(() => last[2].isPlaying);
             Do("wait 1.1");
             Assert.True(last[3].isPlaying);
+            var crossing = GameObject.FindWithTag("player_ai_lastcoach").GetComponent<CrossingSoundPlay>();
+            Until(() => crossing._dist > 445);
+            Do("click Speed Controller ReverseButton", "wait 1", "slide Throttle 25");
+            Until(() => last[0].isPlaying, 20);
+            Assert.True(last[0].isPlaying && crossing._dist < 445);
+            Stop();
+            Do("click Speed Controller ForwardButton", "wait 1");
             DriveTo(610);
             Assert.True(GameObject.Find("Road Crossing Entry").GetComponent<AudioSource>().isPlaying);
             Do("click Sound Manager All Sources HornPressedON", "wait 0.1", "click Sound Manager All Sources HornPressedOFF");
