@@ -49,6 +49,12 @@ public class CameraSelection : MonoBehaviour {
             AllCam[1].transform.position = Vector3.Slerp(rem_AB, rem_BA, fractionOfJourney);
             AllCam[1].transform.position += centerPoint;
         }
+        else
+        {
+            // While Flag is off the start time follows the clock, so the arc starts when Flag is
+            // switched on.
+            startTime = Time.time;
+        }
     }
 
     public void MyMoreCameraSwitch()
