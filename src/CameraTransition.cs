@@ -130,8 +130,8 @@ public class CameraTransition : MonoBehaviour {
 
             else
             {
-                // The world-space branch uses _tempOffset directly, without easing.
-                transform.position = target.position + _tempOffset;
+                // The world-space branch uses offsetPosition directly, without easing.
+                transform.position = target.position + offsetPosition;
             }
         }
         else if (_stopCamFollow == 0)

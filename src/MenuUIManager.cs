@@ -493,6 +493,10 @@ public class MenuUIManager : MonoBehaviour
 						var www = new WWW (GooglePlayGames.PlayGamesPlatform.Activate ().GetUserImageUrl ());                                         // <-- Create new HTTP reqeust
 				
 						yield return www;                 //<-- Wait until we finished downloading
+						// A failed download leaves the picture as it was.
+						if (!string.IsNullOrEmpty (www.error)) {
+								yield break;
+						}
 				
 						if (www != null&&Social.localUser.authenticated) {
 								Debug.Log ("Downloading12345...");

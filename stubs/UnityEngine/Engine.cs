@@ -189,9 +189,10 @@ namespace UnityEngine
         public static void DrawLine(Vector3 from, Vector3 to) { }
     }
 
-    // No network: downloads nothing.
+    // No network: downloads nothing, and error says so.
     public class WWW
     {
+        public string error = "no network";
         public WWW(string url) { }
         public void LoadImageIntoTexture(Texture2D texture) { }
     }

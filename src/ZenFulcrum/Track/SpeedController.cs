@@ -476,16 +476,15 @@ namespace ZenFulcrum.Track
                         // slows before it reverses.
                         _mySpeedSlider.value = 0;
                         ON = 3;
-                        // This flips the slider's enabled state instead of setting it. A second
-                        // direction change before the brakes re-enable it therefore turns the
-                        // slider back on at once.
+                        // The slider is turned off in either case, so a second direction change
+                        // before the brakes re-enable it keeps it off.
                         if (_mySpeedSlider.enabled)
                         {
                             _mySpeedSlider.enabled = false;
                         }
                         else if (!_mySpeedSlider.enabled)
                         {
-                            _mySpeedSlider.enabled = true;
+                            _mySpeedSlider.enabled = false;
                         }
                     }
                     break;
@@ -505,7 +504,7 @@ namespace ZenFulcrum.Track
                         }
                         else if (!_mySpeedSlider.enabled)
                         {
-                            _mySpeedSlider.enabled = true;
+                            _mySpeedSlider.enabled = false;
                         }
                     }
                     break;
@@ -543,7 +542,7 @@ namespace ZenFulcrum.Track
                         }
                         else if (!_mySpeedSlider.enabled)
                         {
-                            _mySpeedSlider.enabled = true;
+                            _mySpeedSlider.enabled = false;
                         }
                     }
                     break;
@@ -563,7 +562,7 @@ namespace ZenFulcrum.Track
                         }
                         else if (!_mySpeedSlider.enabled)
                         {
-                            _mySpeedSlider.enabled = true;
+                            _mySpeedSlider.enabled = false;
                         }
                     }
                     break;
