@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Crossing sound that changes in stages as the player's engine comes closer. i1 to i3 are latches,
-/// so each stage plays only once per approach.
+/// Crossing sound that changes in stages as the player's engine comes closer. _stage1Done to
+/// _stage3Done are latches, so each stage plays only once per approach.
 /// </summary>
 public class CrossingSoundPlay : MonoBehaviour
 {
@@ -14,7 +14,7 @@ public class CrossingSoundPlay : MonoBehaviour
     public AudioSource _sound1_2;
     public AudioSource _sound1_3;
     public AudioSource _sound1_4;
-    int i1, i2, i3, i4;
+    int _stage1Done, _stage2Done, _stage3Done, _stage4Done;
 
     // Start is called before the first frame update
     void Start()
@@ -36,29 +36,30 @@ public class CrossingSoundPlay : MonoBehaviour
         // Beyond stage 1's range an approach is over, so the latches are cleared for the next one.
         if (_dist >= 445.0f)
         {
-            i1 = 0;
-            i2 = 0;
-            i3 = 0;
+            _stage1Done = 0;
+            _stage2Done = 0;
+            _stage3Done = 0;
         }
 
-        // Stage 1 starts within 445 units and stops for this approach once stage 2 sets i1.
-        if (_dist < 445.0f && _sound1_1.isPlaying == false && i1 == 0)
+        // Stage 1 starts within 445 units and stops for this approach once stage 2 sets
+        // _stage1Done.
+        if (_dist < 445.0f && _sound1_1.isPlaying == false && _stage1Done == 0)
         {
             _sound1_1.Play();
         }
 
-        if (_dist < 145.0f && _sound1_2.isPlaying == false && i2 == 0)
+        if (_dist < 145.0f && _sound1_2.isPlaying == false && _stage2Done == 0)
         {
-            i1 = 1;
+            _stage1Done = 1;
             _sound1_1.Stop();
             _sound1_2.Play();
         }
 
         // Within 14 units the closest sound plays, and the fourth sound follows one second later.
-        if (_dist < 14.0f && _sound1_3.isPlaying == false && i3 == 0)
+        if (_dist < 14.0f && _sound1_3.isPlaying == false && _stage3Done == 0)
         {
-            i3 = 1;
-            i2 = 1;
+            _stage3Done = 1;
+            _stage2Done = 1;
             _sound1_2.Stop();
             _sound1_3.Play();
             Invoke("PlayKhadKhadSound1_4", 1.0f);  // To play 4th sound after 1 second
@@ -98,7 +99,7 @@ public class CrossingSoundPlay : MonoBehaviour
 
     public void PlayKhadKhadSound1_4()
     {
-        i3 = 1;
+        _stage3Done = 1;
         _sound1_4.volume = 1.0f;
         _sound1_4.Play();
     }
