@@ -219,9 +219,9 @@ public class GameController : MonoBehaviour {
 		_distanceCovered.text = " "+ (Vector3.Distance (_playerStartPos, _playerLastPos) / 15f).ToString ("0")+" km";
 
 		////Time
-		float _tempTime = _leveltimer._tempTime - _leveltimer._assignLevelTime;
+		float _playedTime = _leveltimer._tempTime - _leveltimer._assignLevelTime;
 		// Shown as minutes.seconds, not decimal minutes, e.g. 125 s gives "2.05 min".
-		_usedTime.text = string.Empty + (Mathf.Floor(_tempTime/60)).ToString ("0") +"."+ Mathf.Floor(_tempTime%60).ToString ("00")+" min";
+		_usedTime.text = string.Empty + (Mathf.Floor(_playedTime/60)).ToString ("0") +"."+ Mathf.Floor(_playedTime%60).ToString ("00")+" min";
 
 		//xp
 		if (PlayerPrefs.GetInt ("SELECTED_JOURNEY") == PlayerPrefs.GetInt ("COMPLETED_JOURNEY") && PlayerPrefs.GetInt("QUICK_PLAY") == 0){

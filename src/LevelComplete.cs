@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 public class LevelComplete : MonoBehaviour {
 	public static bool _levelCompleted = false;
 	GameController _gameController;
-	GameObject Temp;
+	GameObject _playerEngine;
 	int repeat = 0;
 	SoundManager _soundManager;
 
@@ -26,7 +26,7 @@ public class LevelComplete : MonoBehaviour {
 			if (coll.gameObject.GetComponent<Rigidbody> ().velocity == Vector3.zero || coll.gameObject.GetComponent<Rigidbody>().velocity.magnitude < 0.2f) {
 				if (!LevelFail._levelFailed && !_levelCompleted) {
 					print ("level completed" + _levelCompleted);
-					Temp = coll.gameObject;
+					_playerEngine = coll.gameObject;
 					// Started by name so StopCoroutine(string) can cancel it; that call stops
 					// every copy started on earlier frames.
 					StartCoroutine ("LevelCompleteTrueCheck", 3);
@@ -53,7 +53,7 @@ public class LevelComplete : MonoBehaviour {
 			repeat++;
 			GetComponent<Collider> ().enabled = false;
 			_soundManager.LevelCompleteSound ();
-			Temp.GetComponent<Rigidbody>().isKinematic = true;
+			_playerEngine.GetComponent<Rigidbody>().isKinematic = true;
 			_gameController.CompletePanelActive ();
 			//to save the Journey achievment
 			if (PlayerPrefs.GetInt ("COMPLETED_JOURNEY") <= PlayerPrefs.GetInt ("SELECTED_JOURNEY") && PlayerPrefs.GetInt("QUICK_PLAY") == 0){

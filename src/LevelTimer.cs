@@ -42,10 +42,10 @@ public class LevelTimer : MonoBehaviour {
     public List<GameObject> _nextLevelObjectAD;
 
 	int selectedStop;
-	float _Notime;
+	float _elapsedTime;
 
 	void Start () {
-		_Notime = 0;
+		_elapsedTime = 0;
 		selectedStop = 0;
 		earningXP = 0;
 		_LevelShowXPValue.text = string.Empty + 0;
@@ -67,11 +67,11 @@ public class LevelTimer : MonoBehaviour {
 	/// complete panel reads the time played as their difference.
 	/// </summary>
 	void LateUpdate () {
-		_Notime += Time.deltaTime;
+		_elapsedTime += Time.deltaTime;
 		_tempTime += Time.deltaTime;
 		// Shown as minutes and seconds, two digits each, so 125 seconds gives "02 : 05".
-		string minutes = Mathf.Floor(_Notime / 60).ToString("00");
-		string seconds = Mathf.Floor(_Notime % 60).ToString("00");
+		string minutes = Mathf.Floor(_elapsedTime / 60).ToString("00");
+		string seconds = Mathf.Floor(_elapsedTime % 60).ToString("00");
 		_LevelShowTimeValue.text = minutes + " : " + seconds;
 		_LevelShowTimeValue.text = minutes + " : " + seconds;
 

@@ -103,10 +103,10 @@ public class MenuUIManager : MonoBehaviour
 						// Progress assumes a 40000 point cap, e.g. 10000 points gives 0.25. The
 						// lower clamp keeps any nonzero score at least 0.001, and the upper clamp
 						// stops the bar at full.
-						float _valu = (PlayerPrefs.GetInt ("TOTAL_EARNED_XP") / 40000.0f);
-						_valu = Mathf.Clamp (_valu, 0.001f, 1.0f);
-						FillXpBar.fillAmount = _valu;
-						FillXpBarGarage.fillAmount = _valu;
+						float _xpFill = (PlayerPrefs.GetInt ("TOTAL_EARNED_XP") / 40000.0f);
+						_xpFill = Mathf.Clamp (_xpFill, 0.001f, 1.0f);
+						FillXpBar.fillAmount = _xpFill;
+						FillXpBarGarage.fillAmount = _xpFill;
 				}
 
 				// The XP base is shown only once the bar reaches 0.009, about 360 points at the

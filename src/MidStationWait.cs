@@ -41,9 +41,9 @@ public class MidStationWait : MonoBehaviour {
 		}
 	}
 
-	IEnumerator VelocityZeroYes(int vecoZeroCallBack)
+	IEnumerator VelocityZeroYes(int waitTime)
 	{
-		yield return new WaitForSeconds(vecoZeroCallBack);
+		yield return new WaitForSeconds(waitTime);
 		WaitSuccess();
 	}
 

@@ -31,9 +31,9 @@ namespace ZenFulcrum.Track {
 						_rb.isKinematic = true;
 					}
 				}
-				foreach (TrackCart _track in _ownTrain.GetComponentsInChildren<TrackCart>()) {
-					_allCart.Add (_track);
-					_track.enabled = false;
+				foreach (TrackCart _cart in _ownTrain.GetComponentsInChildren<TrackCart>()) {
+					_allCart.Add (_cart);
+					_cart.enabled = false;
 				}
 				break;
 			}

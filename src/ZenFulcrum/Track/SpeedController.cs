@@ -417,9 +417,9 @@ namespace ZenFulcrum.Track
             }
 
             // The value is truncated, so 80.9 counts as 80 and does not break an 80 limit.
-            int sliderSpeed = (int)_storeMagnitude;
+            int displayedSpeed = (int)_storeMagnitude;
 
-            if (SpeedLimitDefined._currentSpeedLimit < sliderSpeed)
+            if (SpeedLimitDefined._currentSpeedLimit < displayedSpeed)
             {
                 Debug.Log("Speed out of Limit");
                 _speedLimitDoTween.DOPlay();
@@ -436,7 +436,7 @@ namespace ZenFulcrum.Track
                     _speedCheckPointCount = 1;
                 }
             }
-            else if (SpeedLimitDefined._currentSpeedLimit >= sliderSpeed)
+            else if (SpeedLimitDefined._currentSpeedLimit >= displayedSpeed)
             {
                 _speedLimitDoTween.DOPause();
                 _speedDoTween.DOPause();
