@@ -476,16 +476,9 @@ namespace ZenFulcrum.Track
                         // slows before it reverses.
                         _mySpeedSlider.value = 0;
                         ON = 3;
-                        // The slider is turned off in either case, so a second direction change
-                        // before the brakes re-enable it keeps it off.
-                        if (_mySpeedSlider.enabled)
-                        {
-                            _mySpeedSlider.enabled = false;
-                        }
-                        else if (!_mySpeedSlider.enabled)
-                        {
-                            _mySpeedSlider.enabled = false;
-                        }
+                        // The slider stays off until the brakes re-enable it, also after a second
+                        // direction change.
+                        _mySpeedSlider.enabled = false;
                     }
                     break;
 
@@ -498,14 +491,7 @@ namespace ZenFulcrum.Track
                         }
                         _mySpeedSlider.value = 0;
                         ON = 3;
-                        if (_mySpeedSlider.enabled)
-                        {
-                            _mySpeedSlider.enabled = false;
-                        }
-                        else if (!_mySpeedSlider.enabled)
-                        {
-                            _mySpeedSlider.enabled = false;
-                        }
+                        _mySpeedSlider.enabled = false;
                     }
                     break;
             }
@@ -536,14 +522,7 @@ namespace ZenFulcrum.Track
                         }
                         _mySpeedSlider.value = 0;
                         ON = 3;
-                        if (_mySpeedSlider.enabled)
-                        {
-                            _mySpeedSlider.enabled = false;
-                        }
-                        else if (!_mySpeedSlider.enabled)
-                        {
-                            _mySpeedSlider.enabled = false;
-                        }
+                        _mySpeedSlider.enabled = false;
                     }
                     break;
 
@@ -556,14 +535,7 @@ namespace ZenFulcrum.Track
                         }
                         _mySpeedSlider.value = 0;
                         ON = 3;
-                        if (_mySpeedSlider.enabled)
-                        {
-                            _mySpeedSlider.enabled = false;
-                        }
-                        else if (!_mySpeedSlider.enabled)
-                        {
-                            _mySpeedSlider.enabled = false;
-                        }
+                        _mySpeedSlider.enabled = false;
                     }
                     break;
             }
