@@ -73,7 +73,6 @@ public class LevelTimer : MonoBehaviour {
 		string minutes = Mathf.Floor(_elapsedTime / 60).ToString("00");
 		string seconds = Mathf.Floor(_elapsedTime % 60).ToString("00");
 		_LevelShowTimeValue.text = minutes + " : " + seconds;
-		_LevelShowTimeValue.text = minutes + " : " + seconds;
 
 		// Once every stop has been passed the distance stays at zero.
 		if (selectedStop < _CalculateDis.Count)

@@ -459,7 +459,7 @@ public class MenuUIManager : MonoBehaviour
 						}
 						menuprofileName.text = Social.localUser.userName;
 						garageProfileName.text = Social.localUser.userName;
-						PlayerPrefs.SetString ("PROFILE_NAME", menuprofileName.text.ToString ());
+						PlayerPrefs.SetString ("PROFILE_NAME", menuprofileName.text);
 						_userName = PlayerPrefs.GetString ("PROFILE_NAME");
 						StartCoroutine (downloadImg ());
 				});

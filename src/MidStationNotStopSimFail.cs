@@ -25,7 +25,7 @@ public class MidStationNotStopSimFail : MonoBehaviour {
 			// Skips this when the run has already ended, so it can never fail twice.
 			if(!LevelFail._levelFailed && !LevelComplete._levelCompleted)
 			{
-				_gameController._speedSlider.value = 00;
+				_gameController._speedSlider.value = 0;
 				// Stopping the speed and making the body kinematic freezes the train in place.
 				_playerEngine.GetComponent<Rigidbody>().isKinematic = true;
 				// The collider is turned off so the following coaches don't trigger it again.

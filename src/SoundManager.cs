@@ -67,10 +67,7 @@ public class SoundManager : MonoBehaviour
 	void Start ()
 	{
 		//Get Sound Preferences
-		float soundVolume = PlayerPrefs.GetFloat ("SOUND_VOLUME");
-		float musicVolume = PlayerPrefs.GetFloat ("MUSIC_VOLUME");
-		// Master volume for every sound comes from SOUND_VOLUME; the local volume values are not
-		// used here.
+		// Master volume for every sound comes from SOUND_VOLUME.
 		AudioListener.volume = PlayerPrefs.GetFloat ("SOUND_VOLUME");
 
 		//Train Number Value

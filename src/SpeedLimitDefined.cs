@@ -41,13 +41,13 @@ public class SpeedLimitDefined : MonoBehaviour
     {
         // Comparing the sign's limit with the current one ignores a sign whose limit is already
         // in force, and the collider is turned off so it fires only once.
-        if (coll.gameObject.tag == "player_engine" && int.Parse(gameObject.name.ToString()) != _currentSpeedLimit)
+        if (coll.gameObject.tag == "player_engine" && int.Parse(gameObject.name) != _currentSpeedLimit)
         {
             GetComponent<Collider>().enabled = false;
             _previousSpeedLimit = _currentSpeedLimit;
             // The limit is read from the object's name, so each sign must be named with a plain
             // integer, or int.Parse throws.
-            _currentSpeedLimit = int.Parse(gameObject.name.ToString());
+            _currentSpeedLimit = int.Parse(gameObject.name);
             _speedLimitValue.text = string.Empty + _currentSpeedLimit;
 
             // XP is given only if the speed stayed within the previous limit since the last sign.
